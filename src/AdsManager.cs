@@ -53,8 +53,8 @@ public class AdsManager : MonoBehaviour {
 
 	public void LoadAdmobBanner()
 	{
-		// Any previous banner is replaced without being destroyed, so HideAdmobBanner then removes
-		// only the newest one.
+		// Any previous banner is destroyed first, so HideAdmobBanner leaves none on screen.
+		HideAdmobBanner ();
 		bannerView = new BannerView (ConsoliAds.Instance.adIDList.gpAdmobBannerAdUnitID, AdSize.SmartBanner, AdPosition.Top);
 		AdRequest request = new AdRequest.Builder ()
 			.Build ();

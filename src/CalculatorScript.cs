@@ -11,7 +11,6 @@ public class CalculatorScript : MonoBehaviour
 	private string firstItemPriceEntered = string.Empty;
 
 	private GameObject blinkingBtn;
-	private ItemBO item;
 	public float total;
 	public bool isReceiveCashPressed;
 	public int receivedCash;

@@ -158,15 +158,15 @@ public class CollisionScript : MonoBehaviour
 			Lights [1].SetActive (true);
 
 		}
-		// Each pass starts the next one until count reaches 6. The pass that makes count 6 is the
-		// one that calls moveDownlevelComplate.
+		// Each pass starts the next one until count reaches 6. The pass that finds count at 6 is
+		// the one that calls moveDownlevelComplate, once.
 		if (count != 6) {
 			count++;
 			Debug.Log ("Count : " + count);
 
 			StartCoroutine (setLight ()); 
 		}
-		if (count == 6) {
+		else {
 			levelManager.GetComponent<levelManager1> ().moveDownlevelComplate ();
 		}}
 

@@ -1,12 +1,11 @@
 using UnityEngine;
-using Cyclop;
 using UnityEngine.UI;
 
 /// <summary>
 /// Logs once, the first frame this note's bounds overlap an object named "Col_" plus its own name;
 /// the lookup throws if that object is missing.
 /// </summary>
-[RequireComponent(typeof(dragHandler))]
+[RequireComponent(typeof(IEventSystemItemDrag))]
 public class DollarNoteScript : MonoBehaviour {
 
 	private bool isCollided;

@@ -1,5 +1,3 @@
-using Cyclop;
-using TransitionsPlus;
 using UnityEngine;
 
 /// <summary>

@@ -2,6 +2,8 @@ using UnityEngine;
 using System;
 using UnityEngine.EventSystems;
 
+public enum DragDirection { both, horizontal, vertical };
+
 /// <summary>
 /// Pointer-driven drag for UI objects. Only the pointer that pressed may move the object, and on
 /// release it either eases back to its start point or stays where it was dropped.
@@ -38,9 +40,8 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 	void Update ()
 	{
 		if (moveBackToOrigin) {
-			// The stop test compares against _startPosition even when a custom start is set, so
-			// with a custom target the return may never end and ObjectBackToOrigin may never fire.
-			if (transform.localPosition != _startPosition) {
+			// The return ends at the point it eases to: the custom start when one is set.
+			if (transform.localPosition != (_CustomStartPosition != null ? _CustomStartPosition.localPosition : _startPosition)) {
 				float step = MoveBackSpeed * Time.deltaTime;
 				// The lerp factor grows each frame and is clamped to 1; at speed 1 it reaches the
 				// target after about one second of accumulated time.
@@ -119,6 +120,7 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 	{
 		if (ReturnToOrigin) {
 			moveBackToOrigin = true;
+			interplateValue = 0;
 		} else {
 			transform.localPosition = transform.localPosition - _Offset;
 		}

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// dragHandler is required because Update removes it, together with this script, once the item is
+/// IEventSystemItemDrag is required because Update removes it, together with this script, once the item is
 /// packed.
 /// </summary>
-[RequireComponent(typeof(dragHandler))]
+[RequireComponent(typeof(IEventSystemItemDrag))]
 public class ItemPackedScript : MonoBehaviour
 {
     public GameObject toCollideWith;
@@ -27,7 +27,7 @@ public class ItemPackedScript : MonoBehaviour
             GameObject.Find("PriceTag").transform.parent = GameObject.Find("Racks").transform;
             Debug.Log("Hiding PriceTag");
             Destroy(gameObject.GetComponent<ItemPackedScript>());
-            Destroy(gameObject.GetComponent<dragHandler>());
+            Destroy(gameObject.GetComponent<IEventSystemItemDrag>());
         }
     }
 

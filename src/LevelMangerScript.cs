@@ -143,6 +143,10 @@ public class LevelMangerScript : MonoBehaviour
         if (GameManager.Instance.charectorSeletion == 3)
         {
         }
+        // The chosen character's progress rises to the level after this one, never lower and
+        // never past the selection's five levels.
+        string progressKey = "CURRENT_LEVEL" + GameManager.Instance.charectorSeletion;
+        PlayerPrefs.SetInt(progressKey, Mathf.Max(PlayerPrefs.GetInt(progressKey), Mathf.Min(GameManager.Instance.currentlevel + 1, 5)));
         // The dialog starts after a 1 s delay and moves for 0.7 s. The completion callback is sent
         // to this object.
         iTween.MoveTo(levelCompletedDialog, iTween.Hash("x", 437f, "y", 1236f, "delay", 1f, "time", 0.7f, "easetype", iTween.EaseType.linear, "oncomplete", "enableAortaScript", "oncompletetarget", this.gameObject));

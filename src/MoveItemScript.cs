@@ -20,12 +20,12 @@ public class MoveItemScript : MonoBehaviour {
     public void moveItem(GameObject moveTo, bool isDestroy)
     {
         this.gameObject.transform.parent = moveTo.transform;
-        if (this.gameObject.GetComponent<ButtonEffect>() != null)
+        if (this.gameObject.GetComponent<RotationEffectScript>() != null)
         {
             // Looping effect tweens are stopped and their scripts removed so they cannot fight
             // this move. Rotation is zeroed because the effect may leave the object tilted.
             iTween.Stop(this.gameObject);
-            Destroy(this.gameObject.GetComponent<ButtonEffect>());
+            Destroy(this.gameObject.GetComponent<RotationEffectScript>());
             this.gameObject.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         }
         else if (this.gameObject.GetComponent<CoinsMovingeffect>() != null)

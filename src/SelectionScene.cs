@@ -86,7 +86,7 @@ public class SelectionScene : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Only levels 1 to 3 load anything, and each opens build scene num + 2.
+	/// Levels 1 to 5 each open build scene num + 2.
 	/// </summary>
 	public void levelSelected(int num){
 
@@ -101,6 +101,14 @@ public class SelectionScene : MonoBehaviour {
 		if (num == 3) {
 			GameManager.Instance.currentlevel=num;
 			Application.LoadLevel(5);
+		}
+		if (num == 4) {
+			GameManager.Instance.currentlevel=num;
+			Application.LoadLevel(6);
+		}
+		if (num == 5) {
+			GameManager.Instance.currentlevel=num;
+			Application.LoadLevel(7);
 		}
 
 	}

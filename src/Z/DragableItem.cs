@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace Z
 {
+	public enum Item_Drag_State { OnOrigin, Draging, MovingBack };
 	/// <summary>
 	/// Adds drag behaviour to an Item, driving an IEventSystemItemDrag and reporting its state
 	/// through DragStateChanged.
@@ -72,12 +73,19 @@ namespace Z
 
 		void OnEnable ()
 		{
-			// Handlers are added on each enable and never removed, so disabling and enabling the
-			// object again makes every handler run more than once.
+			// Handlers are added on each enable and removed in OnDisable, so each runs once.
 			_dragComponent.PointerStart += PointerStart;
 			_dragComponent.PointerDragged += PointerDragged;
 			_dragComponent.PointerReleased += PointerReleased;
 			_dragComponent.ObjectBackToOrigin += ObjectBackToOrigin;
+		}
+
+		void OnDisable ()
+		{
+			_dragComponent.PointerStart -= PointerStart;
+			_dragComponent.PointerDragged -= PointerDragged;
+			_dragComponent.PointerReleased -= PointerReleased;
+			_dragComponent.ObjectBackToOrigin -= ObjectBackToOrigin;
 		}
 
 

@@ -1,0 +1,20 @@
+// Replacement of PlayerPrefsX, a community script for Unity: bools kept in PlayerPrefs as 1 and 0.
+using UnityEngine;
+
+public static class PlayerPrefsX
+{
+	public static bool GetBool (string name)
+	{
+		return PlayerPrefs.GetInt (name) == 1;
+	}
+
+	public static bool GetBool (string name, bool defaultValue)
+	{
+		return PlayerPrefs.GetInt (name, defaultValue ? 1 : 0) == 1;
+	}
+
+	public static void SetBool (string name, bool value)
+	{
+		PlayerPrefs.SetInt (name, value ? 1 : 0);
+	}
+}
