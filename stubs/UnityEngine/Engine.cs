@@ -86,8 +86,7 @@ namespace UnityEngine
 		public static void Reset ()
 		{
 			foreach (var go in objects.ToList ())
-				go.destroyed = true;
-			objects.Clear ();
+				DestroyNow (go);
 			destroyQueue.Clear ();
 			coroutines.Clear ();
 			invokes.Clear ();
