@@ -17,6 +17,7 @@ public class levelManager2 : levelManager1
 	int operationIndex;
 	Vector3[] toolPlaces;
 	Vector3[] operationPlaces;
+	Transform[] operationTrays;
 
 	/// <summary>
 	/// The counters start from 0 each time the level starts. Every operation tool but the first
@@ -28,6 +29,7 @@ public class levelManager2 : levelManager1
 		stichcounter = 0;
 		toolPlaces = parkBelow (Tools, Tools.Length);
 		operationPlaces = parkBelow (OperationTools, 1);
+		operationTrays = System.Array.ConvertAll (OperationTools, tool => tool.transform.parent);
 	}
 
 	/// <summary>
@@ -57,11 +59,13 @@ public class levelManager2 : levelManager1
 	}
 
 	/// <summary>
-	/// The operation tool in use moves out below the screen and the next one comes in, draggable.
+	/// The operation tool in use moves out below the screen, unless it was placed on the body (a
+	/// plate moved into the operation), and the next one comes in, draggable.
 	/// </summary>
 	public void moveOperationTools ()
 	{
-		iTween.MoveTo (OperationTools [operationIndex], iTween.Hash ("y", operationPlaces [operationIndex].y + belowScreen, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeInBack));
+		if (OperationTools [operationIndex].transform.parent == operationTrays [operationIndex])
+			iTween.MoveTo (OperationTools [operationIndex], iTween.Hash ("y", operationPlaces [operationIndex].y + belowScreen, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear));
 		operationIndex++;
 		if (operationIndex < OperationTools.Length) {
 			bringIn (OperationTools [operationIndex], operationPlaces [operationIndex]);
