@@ -62,6 +62,17 @@ public abstract class SurgeryScene : SceneTest
 		Drag (item, new Vector3 (x, y), 1);
 	}
 
+	/// <summary>tool1 placed on tool1Dect moves the tools on after 4 s: it goes back to its tray and the next tool can be dragged.</summary>
+	protected void PlaceFirstTool (GameObject tool1, GameObject next)
+	{
+		Put (tool1, -1200);
+		Engine.Run (3.5f);
+		Assert.False (Draggable (next));
+		Engine.Run (1.6f);
+		Assert.True (Draggable (next) && manager.ToolsPoint [1].activeSelf);
+		Assert.Equal (new Vector2 (-1200, -900), (Vector2)tool1.transform.localPosition);
+	}
+
 	protected static bool Draggable (GameObject tool)
 	{
 		return tool.GetComponent<Z.DragableItem> ().enabled;
@@ -108,12 +119,7 @@ public class Level2Tests : SurgeryScene
 			Engine.Frame ();
 			Assert.Equal (-2400, tissue.transform.localPosition.y);
 
-			Put (tool1, -1200);
-			Engine.Run (3.5f);
-			Assert.False (Draggable (marker));
-			Engine.Run (1.6f);
-			Assert.True (Draggable (marker) && manager.ToolsPoint [1].activeSelf);
-			Assert.Equal (new Vector2 (-1200, -900), (Vector2)tool1.transform.localPosition);
+			PlaceFirstTool (tool1, marker);
 
 			Put (marker, -900);
 			Engine.Run (2.2f);

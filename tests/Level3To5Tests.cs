@@ -25,12 +25,7 @@ public class Level3To5Tests : SurgeryScene
 		Detector ("tool4Dect", 600, 300, collision);
 		Engine.Frame ();
 
-		Put (tool1, -1200);
-		Engine.Run (3.5f);
-		Assert.False (Draggable (tool2));
-		Engine.Run (1.6f);
-		Assert.True (Draggable (tool2) && manager.ToolsPoint [1].activeSelf);
-		Assert.Equal (new Vector2 (-1200, -900), (Vector2)tool1.transform.localPosition);
+		PlaceFirstTool (tool1, tool2);
 
 		Put (tool2, -600);
 		Engine.Run (1.5f);
