@@ -26,10 +26,12 @@ static class Program
 		Make ("POP UP - 01", null, typeof(AudioSource));
 		foreach (var button in new[] { "removeAdsBtn", "restartGameBtn", "storeBtn" })
 			Make (button, null, typeof(Button));
+		Make ("AdsManager", null, typeof(AdsManager));
 		var menu = Make ("MainMenu").AddComponent<MainMenuScript> ();
 		menu.RateUSDialog = Make ("RateUSDialog");
 		Engine.Run (0.5f);
 		Console.WriteLine ("Times played: " + PlayerPrefs.GetInt ("NO_OF_TIMES_PLAYED"));
+		Console.WriteLine ("Banners showing: " + GoogleMobileAds.Api.BannerView.Showing.Count + ", interstitials shown: " + ConsoliAds.Instance.interstitialsShown);
 		menu.playBtnPressed ();
 		Engine.Frame ();
 

@@ -15,6 +15,7 @@ public class AdsManager : MonoBehaviour {
 		{ 
 			_instance = this;
 			DontDestroyOnLoad (this.gameObject);
+			initializeAds ();
 		} 
 		else if(_instance != this)
 		{

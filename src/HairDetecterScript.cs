@@ -19,7 +19,7 @@ public class HairDetecterScript : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		// Each hair shaved raises the counter by one; the level advances at exactly 15.
+		// Each hair shaved raises the counter by one; the level advances once it reaches 15.
 		if (other.gameObject.tag == "hair") 
 		{
 			Destroy (other.gameObject);
@@ -46,9 +46,9 @@ public class HairDetecterScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// The flag makes this run once; after 15 hairs the hair group is removed and scene index 4
-		// is loaded.
-		if (hairCounter == 15 && !hairDestroy) 
+		// The flag makes this run once; at 15 hairs or more the hair group is removed and scene
+		// index 4 is loaded.
+		if (hairCounter >= 15 && !hairDestroy) 
 		{
 			Debug.Log ("Destroy Hair.");
 			Destroy (hair);

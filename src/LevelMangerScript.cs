@@ -157,7 +157,7 @@ public class LevelMangerScript : MonoBehaviour
     {
          
         // The interstitial is shown only while the REMOVEADS_LOCKED flag is true.
-        if (PlayerPrefsX.GetBool("REMOVEADS_LOCKED"))
+        if (PlayerPrefsX.GetBool("REMOVEADS_LOCKED", true))
         {
             ConsoliAds.Instance.ShowInterstitial(sequence);
         }

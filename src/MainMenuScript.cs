@@ -29,10 +29,10 @@ public class MainMenuScript : MonoBehaviour {
         removeads = removeads + 1;
         
         PlayerPrefs.SetInt("NO_OF_TIMES_PLAYED", removeads);
-        // Ads are hidden by default. Only when REMOVEADS_LOCKED is true are they re-enabled and
-        // the banner and an interstitial requested.
+        // Ads stay on until the remove-ads product is bought, which sets REMOVEADS_LOCKED to
+        // false; while it is true (the default) the banner and an interstitial are requested.
         ConsoliAds.Instance.hideAds = true;
-        if (PlayerPrefsX.GetBool("REMOVEADS_LOCKED"))
+        if (PlayerPrefsX.GetBool("REMOVEADS_LOCKED", true))
         {
             ConsoliAds.Instance.hideAds = false;
             AdsManager.Instance.LoadAdmobBanner();

@@ -106,6 +106,7 @@ public class PurchaseController : MonoBehaviour
 					// Restore applies the same effect as a fresh purchase: the banner goes and
 					// ConsoliAds stops showing ads.
 					ConsoliAds.Instance.hideAds = true;
+					PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", false);
 				} else if (_currTransaction.ProductIdentifier == PurchaseId [1]) {
 					//For product_remove IAP
 				}
@@ -126,6 +127,7 @@ public class PurchaseController : MonoBehaviour
 					AdsManager.Instance.HideAdmobBanner ();
 
 					ConsoliAds.Instance.hideAds = true;
+					PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", false);
 				} else if (_transaction.ProductIdentifier == PurchaseId [1]) {
 					//For product_remove IAP
 				}

@@ -40,7 +40,7 @@ public class SelectionScene : MonoBehaviour {
 
 		initializeUI ();
 
-		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED")) {
+		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED", true)) {
 			
 		}
 	}

@@ -3,8 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// Level 2's manager, also the neck level's, and the base of levels 3 to 5. The tools of Tools are
-/// used one after another as in level 1, the operation tools of OperationTools come in one at a
-/// time, and the level ends after the last of either.
+/// used one after another as in level 1, then the operation tools of OperationTools come in one at
+/// a time; the level ends after the last operation tool, or after the last tool if there are none.
 /// </summary>
 public class levelManager2 : levelManager1
 {
@@ -34,7 +34,7 @@ public class levelManager2 : levelManager1
 
 	/// <summary>
 	/// The tool in use goes back down to its tray spot and the next one becomes draggable, with its
-	/// target point shown.
+	/// target point shown. After the last tool the operation starts, or the level ends if it has none.
 	/// </summary>
 	public void moveTools ()
 	{
@@ -43,6 +43,8 @@ public class levelManager2 : levelManager1
 		if (toolIndex < Tools.Length) {
 			bringIn (Tools [toolIndex], toolPlaces [toolIndex]);
 			ToolsPoint [toolIndex].SetActive (true);
+		} else if (OperationTools.Length > 0) {
+			bringIn (OperationTools [0], operationPlaces [0]);
 		} else {
 			moveDownlevelComplate ();
 		}
@@ -114,11 +116,12 @@ public class levelManager2 : levelManager1
 
 	/// <summary>
 	/// The tool comes to its place and becomes draggable, as CollisionScript.moveTools makes the
-	/// next tool draggable in level 1.
+	/// next tool draggable in level 1. Once there, that place is where it returns when released.
 	/// </summary>
 	public static void bringIn (GameObject tool, Vector3 place)
 	{
-		iTween.MoveTo (tool, iTween.Hash ("x", place.x, "y", place.y, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
+		iTween.MoveTo (tool, iTween.Hash ("x", place.x, "y", place.y, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutElastic,
+			"oncomplete", "SetItemCustomStartToCurrentPoint"));
 		tool.GetComponent<Z.DragableItem> ().enabled = true;
 		tool.GetComponent<ScaleEffectScript> ().enabled = true;
 	}

@@ -13,7 +13,7 @@ public class mydialogs : MonoBehaviour {
 	/// </summary>
 	public void btnPause()
 	{
-		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED")) {
+		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED", true)) {
 			ShowAds (2);
 		}
 		iTween.MoveTo (GameObject.Find ("pause"), iTween.Hash ("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
@@ -21,7 +21,7 @@ public class mydialogs : MonoBehaviour {
 
 	public void GamePlaybtnPause()
 	{
-		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED")) {
+		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED", true)) {
 			ShowAds (2);
 		}
 		// Character selection 3 uses its own pause-panel coordinates; the resume targets in
@@ -96,7 +96,7 @@ public class mydialogs : MonoBehaviour {
 	/// </summary>
 	void ShowAds(int sequence)
 	{
-		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED"))
+		if (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED", true))
 			ConsoliAds.Instance.ShowInterstitial(sequence);
 	}
 

@@ -39,6 +39,9 @@ public class AortaTests : SurgeryScene
 			Engine.Run (1.1f);
 			Assert.Equal (new Vector3 (0, -900), tool3.transform.localPosition);
 			Assert.True (Draggable (tool3) && !Draggable (tool4));
+			Put (tool3, 0, 0);
+			Engine.Run (1.1f);
+			Assert.Equal (new Vector3 (0, -900), tool3.transform.localPosition);
 
 			Put (tool2, 0);
 			Assert.Equal (Color.white, clips [1].color);

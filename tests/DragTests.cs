@@ -49,17 +49,24 @@ public class DragTests : SceneTest
 	}
 
 	[Fact]
-	public void AReenabledItemWithACustomStartReportsOnceAndEndsThere ()
+	public void ALockedItemStaysAndOnceUnlockedReportsOnceAndEndsAtItsCustomStart ()
 	{
 		var item = Item ("Injection");
 		var start = (RectTransform)Make ("start", item.transform.parent).transform;
 		start.localPosition = new Vector3 (500, 100);
 		item.GetComponent<IEventSystemItemDrag> ()._CustomStartPosition = start;
 		item.enabled = false;
+		Drag (item.gameObject, new Vector3 (300, 300));
+		Assert.Equal (new Vector3 (-200, -500), item.transform.localPosition);
 		item.enabled = true;
 		Drag (item.gameObject, new Vector3 (300, 300));
 		Engine.Run (2);
 		Assert.Equal (new Vector3 (500, 100), item.transform.localPosition);
+		var locked = Make ("locked", start.parent, typeof(Image));
+		locked.SetActive (false);
+		locked.AddComponent<DragableItem> ().enabled = false;
+		locked.SetActive (true);
+		Assert.False (locked.GetComponent<IEventSystemItemDrag> ().enabled);
 		Assert.Equal (new[] { "OnOrigin arrow", "MovingBack", "OnOrigin" }, log);
 	}
 }

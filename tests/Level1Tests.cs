@@ -50,7 +50,7 @@ public class Level1Tests : SceneTest
 		manager.levelCompletedDialog = Make ("levelComplete", canvas.transform);
 		manager.mouthExpression = new[] { Make ("sad"), Make ("happy") };
 		GameObject tool1 = Tool ("tool1", -1200, true), tool2 = Tool ("tool2", -600, false), tool6 = Tool ("tool6", 0, false);
-		GameObject tool3 = Tool ("tool3", 400, false), tool5 = Tool ("tool5", 600, false), tool7 = Tool ("tool7", 1200, false);
+		GameObject tool3 = Tool ("tool3", 400, false), tool5 = Tool ("tool5", 600, true), tool7 = Tool ("tool7", 1200, true);
 		var thermometer = tool6.AddComponent<thermaMeter> ();
 		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
 		thermometer.enabled = false;
@@ -63,6 +63,9 @@ public class Level1Tests : SceneTest
 		var lights = Detector ("tool7Dect", 1200, tool7);
 		Engine.Frame ();
 
+		Drag (tool2, new Vector3 (-600, 300));
+		Assert.Equal (0, AppConstants.toolsNum);
+		Assert.Equal (new Vector3 (-600, -900), tool2.transform.localPosition);
 		Drag (tool1, new Vector3 (-1200, 300));
 		Assert.Equal (1, AppConstants.toolsNum);
 		Engine.Run (4.5f);
@@ -95,7 +98,6 @@ public class Level1Tests : SceneTest
 		Engine.Run (1f);
 		Assert.True (AppConstants.level_Complete);
 
-		PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", true);
 		int interstitials = ConsoliAds.Instance.interstitialsShown;
 		Drag (tool7, new Vector3 (1200, 300));
 		Engine.Run (20f);

@@ -41,6 +41,13 @@ public abstract class SurgeryScene : SceneTest
 		return tool;
 	}
 
+	protected static void Thermometer (GameObject tool)
+	{
+		var thermometer = tool.AddComponent<thermaMeter> ();
+		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
+		thermometer.enabled = false;
+	}
+
 	protected dynamic Detector (string name, float x, float y, Type type, Transform parent = null, float size = 100)
 	{
 		dynamic script = Body (name, parent ?? canvas.transform, x, y, size).AddComponent (type);
@@ -92,15 +99,18 @@ public class Level2Tests : SurgeryScene
 			for (int i = 0; i < 5; i++)
 				Make ("part", operation.transform, typeof(Button)).GetComponent<Button> ().enabled = false;
 			operation.SetActive (false);
-			GameObject tool1 = Tool ("tool1", -1200, true), marker = Tool ("operationTool1", -900), tissue = Tool ("tissue", -600), machineTool = Tool ("operationTool4", -300);
+			GameObject tool1 = Tool ("tool1", -1200, true), tool2 = Tool ("tool2", 1800), tool4 = Tool ("tool4", 2100), tool6 = Tool ("tool6", 2400), marker = Tool ("operationTool1", -900), tissue = Tool ("tissue", -600), machineTool = Tool ("operationTool4", -300);
 			GameObject heart = Tool ("plateHeart", 0), ribs = Tool ("plateRibs", 300), holder = Tool ("operationTool5", 600), needle = Tool ("needle", 900), bandage = Tool ("bandag", 1200), patch = Tool ("SpinalPatch", 1500);
-			manager.Tools = new[] { tool1, marker };
-			manager.ToolsPoint = Hidden (2);
+			Thermometer (tool6);
+			manager.Tools = new[] { tool1, tool2, tool4, tool6 };
+			manager.ToolsPoint = Hidden (4);
 			manager.OperationTools = new[] { marker, tissue, machineTool, heart, ribs, holder, needle, bandage, patch };
 			tissue.transform.GetChild (0).GetComponent<Image> ().color = new Color (1, 1, 1, 0);
 			Image blood = Make ("cutwithBlood", canvas.transform, typeof(Image)).GetComponent<Image> (), cut = Make ("cut", canvas.transform, typeof(Image)).GetComponent<Image> ();
 			cut.color = new Color (1, 1, 1, 0);
-			Detector ("tool1Dect", -1200, 300, typeof(CollisionScript2));
+			Detector ("tool1Dect", -1200, 300, typeof(CollisionScript2)).timer = Make ("timer");
+			Detector ("tool2Dect", 1800, 300, typeof(CollisionScript2));
+			Detector ("tool6Dect", 2400, 300, typeof(CollisionScript2));
 			Detector ("operationToolDect", -900, 300, typeof(CollisionScript2));
 			Detector ("tissueDetect", -600, 900, typeof(CollisionScript2), null, 800);
 			Detector ("machineDetect", -300, 300, typeof(CollisionScript2)).operation = operation;
@@ -119,7 +129,14 @@ public class Level2Tests : SurgeryScene
 			Engine.Frame ();
 			Assert.Equal (-2400, tissue.transform.localPosition.y);
 
-			PlaceFirstTool (tool1, marker);
+			PlaceFirstTool (tool1, tool2);
+			Put (tool2, 1800);
+			Engine.Run (5.1f);
+			Put (tool4, -1200);
+			Engine.Run (5.1f);
+			Put (tool6, 2400);
+			Engine.Run (12);
+			Assert.True (Draggable (marker) && !Completed);
 
 			Put (marker, -900);
 			Engine.Run (2.2f);

@@ -14,9 +14,7 @@ public class Level3To5Tests : SurgeryScene
 		Scene (level, managerType);
 		manager.heartBeatReader.transform.localPosition = new Vector3 (2000, 0);
 		GameObject tool1 = Tool ("tool1", -1200, true), tool2 = Tool ("tool2", -600), tool6 = Tool ("tool6", 0), tool5 = Tool ("tool5", 600);
-		var thermometer = tool6.AddComponent<thermaMeter> ();
-		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
-		thermometer.enabled = false;
+		Thermometer (tool6);
 		manager.Tools = new[] { tool1, tool2, tool6, tool5 };
 		manager.ToolsPoint = Hidden (4);
 		Detector ("tool1Dect", -1200, 300, collision);

@@ -35,14 +35,16 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void MenuGoesThroughExitPromptRateUsLinksAndPlay ()
+	public void FreshMenuShowsAdsAndGoesThroughExitPromptRateUsLinksAndPlay ()
 	{
 		Time.timeScale = 0;
+		BannerView.Showing.Clear ();
 		int interstitials = ConsoliAds.Instance.interstitialsShown;
 		var menu = Menu ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("NO_OF_TIMES_PLAYED"));
-		Assert.True (ConsoliAds.Instance.hideAds);
-		Assert.Equal (interstitials, ConsoliAds.Instance.interstitialsShown);
+		Assert.False (ConsoliAds.Instance.hideAds);
+		Assert.Single (BannerView.Showing);
+		Assert.Equal (interstitials + 1, ConsoliAds.Instance.interstitialsShown);
 		Engine.PressKey (KeyCode.Escape);
 		Engine.Frame ();
 		Assert.True (GameObject.Find ("POP UP - 01").GetComponent<AudioSource> ().isPlaying);
@@ -75,17 +77,28 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void MenuWithAdsUnlockedShowsBannerAndInterstitialAndLoadsScenes ()
+	public void RemoveAdsOnlyWhenPaidThenTheMenuStaysFreeOfAdsAndLoadsScenes ()
 	{
 		BannerView.Showing.Clear ();
-		PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", true);
-		PlayerPrefs.SetInt ("NO_OF_TIMES_PLAYED", 4);
 		int interstitials = ConsoliAds.Instance.interstitialsShown;
 		var menu = Menu ();
-		Assert.Equal (5, PlayerPrefs.GetInt ("NO_OF_TIMES_PLAYED"));
-		Assert.False (ConsoliAds.Instance.hideAds);
+		menu.removeAdsButtonPressed ();
+		PurchaseController.Instance.RestoreProduct ();
 		Assert.Single (BannerView.Showing);
+		Assert.False (ConsoliAds.Instance.hideAds);
+		NPBinding.Billing.SetBoughtForTest ("remove_ads");
+		menu.removeAdsButtonPressed ();
+		Assert.Empty (BannerView.Showing);
+		Application.LoadLevel (0);
+		Engine.Frame ();
+		menu = Menu ();
+		Assert.Equal (2, PlayerPrefs.GetInt ("NO_OF_TIMES_PLAYED"));
+		Assert.True (ConsoliAds.Instance.hideAds);
+		Assert.Empty (BannerView.Showing);
 		Assert.Equal (interstitials + 1, ConsoliAds.Instance.interstitialsShown);
+		PlayerPrefs.DeleteAll ();
+		PurchaseController.Instance.RestoreProduct ();
+		Assert.False (PlayerPrefsX.GetBool ("REMOVEADS_LOCKED", true));
 		menu.continueBtnPressed ();
 		Assert.Equal (1, Application.loadedLevel);
 		menu.storeButtonPressed ();
@@ -110,20 +123,19 @@ public class MenuTests : SceneTest
 		dialogs.GamePlaybtnPause ();
 		Engine.Run (1.1f);
 		Assert.Equal (new Vector3 (415, 1000), dialogs.PauseDailoge.transform.position);
-		Assert.Equal (interstitials, ConsoliAds.Instance.interstitialsShown);
+		Assert.Equal (interstitials + 1, ConsoliAds.Instance.interstitialsShown);
 		dialogs.GameplaybtnResume ();
 		Engine.Run (1.1f);
 		Assert.Equal (new Vector3 (415, 3333), dialogs.PauseDailoge.transform.position);
 		AppConstants.level_Complete = true;
 		Loads (dialogs.btnNextLevel, 3);
 		Assert.False (AppConstants.level_Complete);
-		Assert.Equal (interstitials + 1, ConsoliAds.Instance.interstitialsShown);
+		Assert.Equal (interstitials + 2, ConsoliAds.Instance.interstitialsShown);
 	}
 
 	[Fact]
-	public void DialogsForCharacterThreeAndAdsUnlocked ()
+	public void DialogsForCharacterThree ()
 	{
-		PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", true);
 		GameManager.Instance.charectorSeletion = 3;
 		int interstitials = ConsoliAds.Instance.interstitialsShown;
 		var dialogs = Make ("dialogs", null, typeof(mydialogs)).GetComponent<mydialogs> ();

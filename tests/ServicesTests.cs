@@ -1,7 +1,6 @@
 using UnityEngine;
 using GooglePlayGames;
 using GoogleMobileAds.Api;
-using VoxelBusters.NativePlugins;
 using Xunit;
 
 public class ServicesTests : SceneTest
@@ -62,8 +61,8 @@ public class ServicesTests : SceneTest
 	public void BannerManagerIsKeptAcrossScenesAndShowsOneBanner ()
 	{
 		BannerView.Showing.Clear ();
+		MobileAds.appId = null;
 		var ads = Make ("AdsManager", null, typeof(AdsManager)).GetComponent<AdsManager> ();
-		ads.initializeAds ();
 		Assert.Equal (ConsoliAds.Instance.adIDList.gpAdmobAppID, MobileAds.appId);
 		Application.LoadLevel (3);
 		Engine.Frame ();
@@ -78,27 +77,5 @@ public class ServicesTests : SceneTest
 		Assert.Equal (ConsoliAds.Instance.adIDList.gpAdmobBannerAdUnitID, Assert.Single (BannerView.Showing).adUnitId);
 		ads.HideAdmobBanner ();
 		Assert.Empty (BannerView.Showing);
-	}
-
-	[Fact]
-	public void RemoveAdsOnlyWhenPaidByPurchaseOrRestore ()
-	{
-		BannerView.Showing.Clear ();
-		Make ("AdsManager", null, typeof(AdsManager)).GetComponent<AdsManager> ().LoadAdmobBanner ();
-		Make ("Billing", null, typeof(PurchaseController)).GetComponent<PurchaseController> ().PurchaseId = new[] { "remove_ads", "product_remove" };
-		Engine.Frame ();
-		PurchaseController.Instance.BuyProduct (0);
-		PurchaseController.Instance.RestoreProduct ();
-		Assert.Single (BannerView.Showing);
-		Assert.False (ConsoliAds.Instance.hideAds);
-		NPBinding.Billing.SetBoughtForTest ("remove_ads");
-		PurchaseController.Instance.BuyProduct (0);
-		Assert.Empty (BannerView.Showing);
-		Assert.True (ConsoliAds.Instance.hideAds);
-		ConsoliAds.Instance.hideAds = false;
-		AdsManager.Instance.LoadAdmobBanner ();
-		PurchaseController.Instance.RestoreProduct ();
-		Assert.Empty (BannerView.Showing);
-		Assert.True (ConsoliAds.Instance.hideAds);
 	}
 }

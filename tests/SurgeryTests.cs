@@ -89,7 +89,7 @@ public class SurgeryTests : SceneTest
 		int shown = ConsoliAds.Instance.interstitialsShown;
 		manager.StartCoroutine (manager.Stichesoff ());
 		Engine.Run (2f);
-		Assert.Equal (shown, ConsoliAds.Instance.interstitialsShown);
+		Assert.Equal (shown + 1, ConsoliAds.Instance.interstitialsShown);
 		Assert.Equal (new Vector3 (437, 1236), manager.levelCompletedDialog.transform.position);
 		Assert.True (sounds.celebration.GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (new[] { 100, 0, 2 }, new[] { "level2", "level3", "CURRENT_LEVEL1" }.Select (key => PlayerPrefs.GetInt (key)));
@@ -99,12 +99,9 @@ public class SurgeryTests : SceneTest
 	public void LevelCompleteRaisesOnlyThePatientsOwnProgress ()
 	{
 		Brain ();
-		PlayerPrefsX.SetBool ("REMOVEADS_LOCKED", true);
 		GameManager.Instance.charectorSeletion = 2;
 		GameManager.Instance.currentlevel = 5;
-		int shown = ConsoliAds.Instance.interstitialsShown;
 		manager.moveDownlevelComplate ();
-		Assert.Equal (shown + 1, ConsoliAds.Instance.interstitialsShown);
 		GameManager.Instance.currentlevel = 1;
 		manager.moveDownlevelComplate ();
 		Assert.Equal (new[] { 0, 100, 5, 0 }, new[] { "level2", "level3", "CURRENT_LEVEL2", "CURRENT_LEVEL1" }.Select (key => PlayerPrefs.GetInt (key)));
@@ -137,15 +134,16 @@ public class SurgeryTests : SceneTest
 	}
 
 	[Fact]
-	public void ShavingTheFifteenthHairOpensTheNextScene ()
+	public void ShavingFifteenHairsOpensTheNextSceneEvenTwoAtOnce ()
 	{
 		var detector = Shaver (15);
+		Body ("hair", detector.hair.transform, 1400, 0, 50).tag = "hair";
 		var trimmer = detector.transform.parent.gameObject;
 		Drag (trimmer, new Vector3 (700, 0), 50);
 		Assert.True (detector.Particles.activeSelf && AppConstants.handPointer);
 		Drag (trimmer, new Vector3 (1300, 0), 30);
 		Assert.False (detector.Particles.activeSelf);
-		Assert.Equal (1, detector.hair.transform.childCount);
+		Assert.Equal (2, detector.hair.transform.childCount);
 		Assert.Equal (3, Application.loadedLevel);
 		Drag (trimmer, new Vector3 (1500, 0));
 		Assert.Equal (4, Application.loadedLevel);

@@ -65,6 +65,8 @@ namespace Z
 			_dragComponent = GetComponent<IEventSystemItemDrag> ();
 			_dragComponent.MoveBackSpeed = 1.0f;
 			_dragComponent.ReturnToOrigin = _shouldMoveBack;
+			// A tool that the scene leaves locked gets no OnDisable, so its drag starts locked too.
+			_dragComponent.enabled = enabled;
 		}
 
 		void Update() {
@@ -73,7 +75,10 @@ namespace Z
 
 		void OnEnable ()
 		{
-			// Handlers are added on each enable and removed in OnDisable, so each runs once.
+			// Handlers are added on each enable and removed in OnDisable, so each runs once. The drag
+			// is switched with this item, so a locked tool can't be moved, until a detector destroys it.
+			if (_dragComponent)
+				_dragComponent.enabled = true;
 			_dragComponent.PointerStart += PointerStart;
 			_dragComponent.PointerDragged += PointerDragged;
 			_dragComponent.PointerReleased += PointerReleased;
@@ -82,6 +87,8 @@ namespace Z
 
 		void OnDisable ()
 		{
+			if (_dragComponent)
+				_dragComponent.enabled = false;
 			_dragComponent.PointerStart -= PointerStart;
 			_dragComponent.PointerDragged -= PointerDragged;
 			_dragComponent.PointerReleased -= PointerReleased;
