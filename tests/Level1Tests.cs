@@ -51,9 +51,7 @@ public class Level1Tests : SceneTest
 		manager.mouthExpression = new[] { Make ("sad"), Make ("happy") };
 		GameObject tool1 = Tool ("tool1", -1200, true), tool2 = Tool ("tool2", -600, false), tool6 = Tool ("tool6", 0, false);
 		GameObject tool3 = Tool ("tool3", 400, false), tool5 = Tool ("tool5", 600, true), tool7 = Tool ("tool7", 1200, true);
-		var thermometer = tool6.AddComponent<thermaMeter> ();
-		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
-		thermometer.enabled = false;
+		var thermometer = Thermometer (tool6);
 		manager.Tools = new[] { tool1, tool2, tool6, tool3 };
 		manager.DummyTools = new[] { Make ("dummy1"), Make ("dummy2"), Make ("dummy6") };
 		Detector ("tool1Dect", -1200, tool1);

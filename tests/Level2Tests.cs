@@ -41,13 +41,6 @@ public abstract class SurgeryScene : SceneTest
 		return tool;
 	}
 
-	protected static void Thermometer (GameObject tool)
-	{
-		var thermometer = tool.AddComponent<thermaMeter> ();
-		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
-		thermometer.enabled = false;
-	}
-
 	protected dynamic Detector (string name, float x, float y, Type type, Transform parent = null, float size = 100)
 	{
 		dynamic script = Body (name, parent ?? canvas.transform, x, y, size).AddComponent (type);

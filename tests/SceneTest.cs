@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior (DisableTestParallelization = true)]
 
@@ -29,6 +30,15 @@ public abstract class SceneTest
 		foreach (var type in components)
 			go.AddComponent (type);
 		return go;
+	}
+
+	/// <summary>A thermometer on the tool, off until its detector turns it on.</summary>
+	protected static thermaMeter Thermometer (GameObject tool)
+	{
+		var thermometer = tool.AddComponent<thermaMeter> ();
+		thermometer.txt = Make ("reading", null, typeof(Text)).GetComponent<Text> ();
+		thermometer.enabled = false;
+		return thermometer;
 	}
 
 	/// <summary>A collider of the given size at a local position.</summary>
