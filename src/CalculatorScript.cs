@@ -279,8 +279,8 @@ public class CalculatorScript : MonoBehaviour
 	public void setCurrentItemPrice (float price)
 	{
 		// float.ToString gives the digits the tutorial walks through, e.g. 12.5f becomes "12.5"
-		// and 3f becomes "3" with no decimal part.
-		currentItemPrice = price.ToString ();
+		// and 3f becomes "3" with no decimal part, with a point whatever the device's locale.
+		currentItemPrice = price.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		currentIndex = 0;
 		print ("item price" + currentItemPrice);
 	}
@@ -341,7 +341,7 @@ public class CalculatorScript : MonoBehaviour
 
 	public void setPaymentByCustomer (float payment)
 	{
-		totalPaymentByCustomer = payment.ToString ();
+		totalPaymentByCustomer = payment.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		
 	}
 

@@ -62,7 +62,9 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 	public void OnPointerDown (PointerEventData eventData)
 	{
 		// The offset is added on press and removed on release when the item does not return, so
-		// press and release must stay paired.
+		// press and release must stay paired; a second pointer's press is ignored while one drags.
+		if (_drag)
+			return;
 		transform.localPosition = transform.localPosition + _Offset;
 		_drag = true;
 		moveBackToOrigin = false;
@@ -118,6 +120,9 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 
 	public void OnPointerUp (PointerEventData eventData)
 	{
+		// Only the pointer that owns the drag ends it.
+		if (eventData.pointerId != _pointerId)
+			return;
 		if (ReturnToOrigin) {
 			moveBackToOrigin = true;
 			interplateValue = 0;

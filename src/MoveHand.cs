@@ -23,7 +23,7 @@ public class MoveHand : MonoBehaviour {
     void startMovement()
     {
         // Each pass takes 2.5 s at constant speed.
-        iTween.MoveTo(this.gameObject, iTween.Hash("x", EndAt.transform.localPosition.x, "y", EndAt.transform.localPosition.y, "easeType", iTween.EaseType.linear, "time", 2.5f, "oncomplete", "moveBack", "oncompletetarget", this.transform.gameObject));
+        iTween.MoveTo(this.gameObject, iTween.Hash("x", EndAt.transform.position.x, "y", EndAt.transform.position.y, "easeType", iTween.EaseType.linear, "time", 2.5f, "oncomplete", "moveBack", "oncompletetarget", this.transform.gameObject));
     }
 	// Update is called once per frame
 	void Update () {

@@ -128,6 +128,7 @@ public class SelectionScene : MonoBehaviour {
 				selection, 
 				iTween.Hash (
 					"x", selection.transform.localPosition.x-720, 
+					"islocal", true,
 					"time", 1.0f, 
 					"easetype", iTween.EaseType.easeOutElastic,
 					"oncomplete", "enablebtns", 
@@ -147,6 +148,7 @@ public class SelectionScene : MonoBehaviour {
 				selection, 
 				iTween.Hash (
 					"x", selection.transform.localPosition.x + 720, 
+					"islocal", true,
 					"time", 1.0f, 
 					"easetype", iTween.EaseType.easeOutElastic,
 					"oncomplete", "enablebtns", 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -62,8 +63,9 @@ public class CashierTests : SceneTest
 	}
 
 	[Fact]
-	public void TutorialDigitsEndWithL ()
+	public void TutorialDigitsEndWithLWhateverTheLocale ()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
 		var calc = Add<CalculatorScript> ("calc");
 		calc.setCurrentItemPrice (12.5f);
 		var digits = "";
@@ -74,6 +76,9 @@ public class CashierTests : SceneTest
 		Assert.Equal ('3', calc.getCurrentIndexOfPrice ());
 		calc.setPaymentByCustomer (20);
 		Assert.Equal ("20L", "" + calc.getCurrentIndexOfPayment (0) + calc.getCurrentIndexOfPayment (1) + calc.getCurrentIndexOfPayment (2));
+		calc.setPaymentByCustomer (20.5f);
+		Assert.Equal ('.', calc.getCurrentIndexOfPayment (2));
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 	}
 
 	ScannerScript Scanner (out Recorder manager, out Image light)

@@ -28,8 +28,9 @@ public class EffectTests : SceneTest
 		var hand = Make ("hand", null, typeof(MoveHand)).GetComponent<MoveHand> ();
 		hand.StartFrom = Make ("from");
 		hand.StartFrom.transform.position = new Vector3 (100, 50);
-		hand.EndAt = Make ("to");
-		hand.EndAt.transform.localPosition = new Vector3 (300, -40);
+		hand.EndAt = Make ("to", Make ("panel").transform);
+		hand.EndAt.transform.parent.position = new Vector3 (100, 60);
+		hand.EndAt.transform.localPosition = new Vector3 (200, -100);
 		hand.moveForward ();
 		float swingMin = 0, swingMax = 0, coinMin = 0, toolMax = 0;
 		Vector3 bugAt = default, germAt = default;

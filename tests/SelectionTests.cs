@@ -14,7 +14,8 @@ public class SelectionTests : SceneTest
 			Make ("lock", level.transform);
 		}
 		var scene = Make ("selection").AddComponent<SelectionScene> ();
-		scene.selection = Make ("levels");
+		scene.selection = Make ("levels", Make ("Canvas").transform);
+		scene.selection.transform.parent.position = new Vector3 (360, 640);
 		scene.Next_btn = Make ("next", null, typeof(Image), typeof(Button));
 		scene.Prev_btn = Make ("prev", null, typeof(Image), typeof(Button));
 		Engine.Frame ();
@@ -41,7 +42,7 @@ public class SelectionTests : SceneTest
 		Assert.False (next.enabled);
 		Engine.Run (1.1f);
 		Assert.True (next.enabled);
-		Assert.Equal (-720, scene.selection.transform.position.x);
+		Assert.Equal (-720, scene.selection.transform.localPosition.x);
 		scene.levelSelected (4);
 		Assert.Equal (6, Application.loadedLevel);
 		Assert.Equal (4, GameManager.Instance.currentlevel);
@@ -72,7 +73,7 @@ public class SelectionTests : SceneTest
 			scene.btnBack ();
 			Engine.Run (1.1f);
 		}
-		Assert.Equal (-1440, scene.selection.transform.position.x);
+		Assert.Equal (-1440, scene.selection.transform.localPosition.x);
 		Assert.Equal (new[] { 0f, 1 }, new[] { next.color.a, prev.color.a });
 		var back = scene.Prev_btn.GetComponent<Button> ();
 		scene.btnforword ();
@@ -83,7 +84,7 @@ public class SelectionTests : SceneTest
 			Assert.True (back.enabled);
 			scene.btnforword ();
 		}
-		Assert.Equal (0, scene.selection.transform.position.x);
+		Assert.Equal (0, scene.selection.transform.localPosition.x);
 		Assert.Equal (0, prev.color.a);
 		scene.storeBtnPressed ();
 		Assert.Equal (2, Application.loadedLevel);

@@ -66,6 +66,7 @@ public class SurgeryTests : SceneTest
 		Assert.True (cutter.GetComponent<Z.DragableItem> ().enabled && manager.ToolsPoint [2].activeSelf);
 		manager.moveMakerDown (cutter);
 		Engine.Run (3.6f);
+		Assert.Equal (new Vector2 (-245, -991), (Vector2)marker.transform.position);
 		Assert.True (manager.DamageBrainImage.activeSelf && manager.peeledSkin.activeSelf && manager.ToolsPoint [3].activeSelf);
 		Assert.True (piece.GetComponent<Z.DragableItem> ().enabled);
 		Assert.False (cutter.GetComponent<Z.DragableItem> ().enabled);
@@ -78,6 +79,7 @@ public class SurgeryTests : SceneTest
 		Assert.True (manager.TrayPeeledSkin.activeSelf);
 		Engine.Run (5.1f);
 		Assert.Equal (new Vector3 (700, -316), manager.Tray.transform.localPosition);
+		Assert.Equal (new Vector2 (313.4948f, -796.9064f), (Vector2)cutter.transform.position);
 
 		var sounds = manager.sounds.GetComponent<mySounds> ();
 		var trimmer = sounds.Trimmer.GetComponent<AudioSource> ();
