@@ -25,10 +25,10 @@ public class MainMenuScript : MonoBehaviour {
 
         iTween.RotateTo(GameObject.Find("Logo"), iTween.Hash("z", 2f, "time", 1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong));
         // Counts every load of this scene, not only app starts.
-        int removeads = PlayerPrefs.GetInt("NO_OF_TIMES_PLAYED", 0);
-        removeads = removeads + 1;
+        int timesPlayed = PlayerPrefs.GetInt("NO_OF_TIMES_PLAYED", 0);
+        timesPlayed = timesPlayed + 1;
         
-        PlayerPrefs.SetInt("NO_OF_TIMES_PLAYED", removeads);
+        PlayerPrefs.SetInt("NO_OF_TIMES_PLAYED", timesPlayed);
         // Ads stay on until the remove-ads product is bought, which sets REMOVEADS_LOCKED to
         // false; while it is true (the default) the banner and an interstitial are requested.
         ConsoliAds.Instance.hideAds = true;
