@@ -77,7 +77,7 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 	{
 		// Drags from a second finger are ignored until the first pointer is released.
 		if (_pointerId == eventData.pointerId) {
-			DragWithOffset2 (eventData);
+			DragOnCanvasWithOffset (eventData);
 		}
 	}
 
@@ -87,7 +87,7 @@ public class IEventSystemItemDrag : MonoBehaviour, IPointerDownHandler, IDragHan
 		transform.localPosition = pointerPosition + _Offset;
 	}
 
-	private void DragWithOffset2 (PointerEventData eventData)
+	private void DragOnCanvasWithOffset (PointerEventData eventData)
 	{
 		if (!_drag)
 			return;
