@@ -21,7 +21,7 @@ public class SelectionScene : MonoBehaviour {
 	/// <summary>
 	/// Current page, 1 to 3. btnBack raises it and btnforword lowers it.
 	/// </summary>
-	int move;
+	int currentPage;
 
 
 	public GameObject selection;
@@ -32,7 +32,7 @@ public class SelectionScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		move = 1;
+		currentPage = 1;
 		print ("levelssssssss" + unlockLevels);
 		// On page 1 only the next arrow shows, so the previous arrow starts fully transparent.
 		Next_btn.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
@@ -114,11 +114,11 @@ public class SelectionScene : MonoBehaviour {
 	}
 	public void btnBack(){
 		Debug.Log ("hi.......");
-		if (move < 3) {
+		if (currentPage < 3) {
 			Debug.Log ("hi how are u.......");
-			move++;
+			currentPage++;
 			Prev_btn.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
-			if (move == 3) {
+			if (currentPage == 3) {
 				Next_btn.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.0f);
 			}
 			// The other arrow is disabled until the tween calls enablebtns, so a second tap
@@ -137,10 +137,10 @@ public class SelectionScene : MonoBehaviour {
 	}
 	public void btnforword(){
 
-			if (move > 1) {
+			if (currentPage > 1) {
 				Next_btn.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
-				move--;
-				if (move == 1) {
+				currentPage--;
+				if (currentPage == 1) {
 				Prev_btn.GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f, 0.0f);
 				}
 				Prev_btn.GetComponent<Button> ().enabled = false;
