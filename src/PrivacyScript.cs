@@ -3,14 +3,14 @@ using UnityEngine;
 public class PrivacyScript : MonoBehaviour {
 	
 	public string PrivacyPolicyLink;
-	private string TempPrivacyPolicyLink="http://www.studio.example/privacy-policy/";
+	private string DefaultPrivacyPolicyLink="http://www.studio.example/privacy-policy/";
 
 	void Start()
 	{
 		// An empty Inspector value falls back to the built-in default link.
 		if(PrivacyPolicyLink==string.Empty)
 		{
-			PrivacyPolicyLink=TempPrivacyPolicyLink;
+			PrivacyPolicyLink=DefaultPrivacyPolicyLink;
 		}
 	}
 
