@@ -42,7 +42,7 @@ public class CalculatorScript : MonoBehaviour
 			// Each digit key is a GameObject named "0" to "9", so this matches the pressed key by
 			// name; the display stops taking digits once it holds 6 characters, the leading "0"
 			// included.
-			if (this.gameObject == GameObject.Find (string.Empty + i) && text.GetComponent<Text> ().text.ToString ().Length < 6) {
+			if (this.gameObject == GameObject.Find (string.Empty + i) && text.GetComponent<Text> ().text.Length < 6) {
 				text.GetComponent<Text> ().text = text.GetComponent<Text> ().text + i.ToString ();
 			}
 		}
@@ -139,8 +139,7 @@ public class CalculatorScript : MonoBehaviour
 		// blinks key "1".
 		if (isVisible && tutorialMode && tutorialSequence == firstItemPriceEntered) {
 			print ("tutorisl mofr");
-			char[] numArray = currentItemPrice.ToCharArray ();
-			blinkingBtn = GameObject.Find (numArray [0].ToString ());       
+			blinkingBtn = GameObject.Find (currentItemPrice [0].ToString ());       
 			StartCoroutine (blinkBtn (blinkingBtn));
 		}
 		
@@ -298,10 +297,9 @@ public class CalculatorScript : MonoBehaviour
 	public char getCurrentIndexOfPrice ()
 	{
 		print ("item price" + currentItemPrice);
-		char[] numArray = currentItemPrice.ToCharArray ();
-		if (currentIndex < numArray.Length) {
-			print ("digit" + numArray [currentIndex]);
-			return numArray [currentIndex];
+		if (currentIndex < currentItemPrice.Length) {
+			print ("digit" + currentItemPrice [currentIndex]);
+			return currentItemPrice [currentIndex];
 		}
 
 		return 'L';
@@ -318,8 +316,7 @@ public class CalculatorScript : MonoBehaviour
 	/// </summary>
 	public bool isLastIndexOfPriceArray ()
 	{
-		char[] numArray = currentItemPrice.ToCharArray ();
-		if (currentIndex == numArray.Length - 1) {
+		if (currentIndex == currentItemPrice.Length - 1) {
 			
 			return true;
 		} else
@@ -359,10 +356,9 @@ public class CalculatorScript : MonoBehaviour
 	{
 		print ("payment");
 
-		char[] numArray = totalPaymentByCustomer.ToCharArray ();
-		if (indexNum < numArray.Length) {
-			print ("digit" + numArray [indexNum]);
-			return numArray [indexNum];
+		if (indexNum < totalPaymentByCustomer.Length) {
+			print ("digit" + totalPaymentByCustomer [indexNum]);
+			return totalPaymentByCustomer [indexNum];
 		}
 		return 'L';
 	}
