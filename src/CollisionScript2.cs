@@ -231,7 +231,7 @@ public class CollisionScript2 : MonoBehaviour {
 			arrow.transform.localPosition = new Vector3 (-38, -58, 0);
 
 			// rotate the needle holder while rings are stitched
-			other.gameObject.transform.GetChild (0).gameObject.transform.eulerAngles = new Vector3 (0, 0, -133f);
+			other.gameObject.transform.GetChild (0).eulerAngles = new Vector3 (0, 0, -133f);
 			// The holder is set at -133 and then turns back to -115 after 0.2 s, giving one short
 			// stitching twitch per ring.
 			iTween.RotateTo (other.gameObject.transform.GetChild (0).gameObject, iTween.Hash ("z", -115f, "delay", 0.2f, "time", 0.1f, "easetype", iTween.EaseType.linear));

@@ -33,7 +33,7 @@ public class ItemPackedScript : MonoBehaviour
 
     private void itemAnimation()
     {
-        iTween.MoveTo(gameObject, iTween.Hash("x", toCollideWith.transform.GetChild(1).gameObject.transform.position.x, "y", toCollideWith.transform.GetChild(1).gameObject.transform.position.y, "time", 0.5, "easeType", iTween.EaseType.linear, "oncomplete", "animationComplete"));
+        iTween.MoveTo(gameObject, iTween.Hash("x", toCollideWith.transform.GetChild(1).position.x, "y", toCollideWith.transform.GetChild(1).position.y, "time", 0.5, "easeType", iTween.EaseType.linear, "oncomplete", "animationComplete"));
     }
     private void animationComplete()
     { }

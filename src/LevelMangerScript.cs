@@ -75,7 +75,7 @@ public class LevelMangerScript : MonoBehaviour
             // The Animator is turned off first so it stops driving the transform that the tween is
             // about to move.
             Tools[1].GetComponent<Animator>().enabled = false;
-            iTween.Pause(Tools[1].gameObject);
+            iTween.Pause(Tools[1]);
             iTween.MoveTo(Tools[1], iTween.Hash("x", -245, "y", -991, "delay", 0.0f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
             Destroy(Tools[1].GetComponent<ScaleEffectScript>());
             // Unlocks the next step: tool 2 becomes draggable and its target point appears.
@@ -101,7 +101,7 @@ public class LevelMangerScript : MonoBehaviour
         {
             Debug.Log("Image full ");
             Tools[2].GetComponent<Animator>().enabled = false;
-            iTween.Pause(Tools[2].gameObject);
+            iTween.Pause(Tools[2]);
             iTween.MoveTo(Tools[2], iTween.Hash("x", 313.4948, "y", -796.9064, "delay", 0.0f, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
             Tools[2].GetComponent<Z.DragableItem>().enabled = false;
             Tools[2].GetComponent<ScaleEffectScript>().enabled = false;
