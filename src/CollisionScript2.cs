@@ -222,8 +222,7 @@ public class CollisionScript2 : MonoBehaviour {
 		}
 
 		// Each ring destroys itself after one hit, so the shared counter goes up once per ring.
-		// The counter is static, so it is not reset when the scene reloads unless that is done
-		// somewhere else.
+		// The counter is static; levelManager2.Start sets it back to 0 when the level starts.
 		if (this.gameObject.tag == "ring" && other.name == "operationTool5") {
 			levelManager2.ringcounter++;
 			Destroy (this.gameObject);
@@ -320,7 +319,7 @@ public class CollisionScript2 : MonoBehaviour {
 			this.gameObject.transform.parent.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 			Destroy (this.gameObject);
 
-			// Exactly 5 stitches finishes this step. The static counter carries over like
+			// Exactly 5 stitches finishes this step. The static counter starts again from 0 with
 			// ringcounter.
 			if (levelManager2.stichcounter == 5) {
 

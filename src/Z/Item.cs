@@ -4,11 +4,11 @@ using UnityEngine.EventSystems;
 
 namespace Z
 {
+    public enum Item_Touch_Events { OnTouchStart, OnTouchEnd, OnTouchEnter, OnTouchExit };
     /// <summary>
     /// Routes Unity UI pointer callbacks through overridable Touch* hooks. Each hook records the
     /// state and then raises both events.
     /// </summary>
-    public enum Item_Touch_Events { OnTouchStart, OnTouchEnd, OnTouchEnter, OnTouchExit };
     public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
     {
         /// <summary>
